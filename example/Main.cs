@@ -46,15 +46,18 @@ public static class Level3 {
 	public static string State() => $"motor {controls.rearWheel1.motorTorque} brake {controls.rearWheel1.brakeTorque} steer {controls.frontWheel1.steerAngle} timeScale {Time.timeScale} bar {filler.localScale.x} meshes {CountMeshes.count} active: "
 		+ string.Join(" ", Player.objects.Where(g => g.transform.parent == null && g.activeInHierarchy).Select(g => g.name));
 
+	// As the physics engine or a UI button: a message, with other's collider as its argument.
+	public static void Send(string name, string message, string other = null) => GameObject.Find(name).SendMessage(message, other == null ? null : GameObject.Find(other).GetComponent<Collider>());
+
 	static void Main() {
-		Level3.Load();
+		Load();
 		for (string line; (line = Console.ReadLine()) != null;) {
 			var a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			try {
 				switch (a[0]) {
 					case "axis": Input.axes[a[1]] = float.Parse(a[2]); break;
 					case "frames": Player.Frames(int.Parse(a[1])); break;
-					case "send": GameObject.Find(a[1]).SendMessage(a[2], a.Length > 3 ? GameObject.Find(a[3]).GetComponent<Collider>() : null); break;
+					case "send": Send(a[1], a[2], a.ElementAtOrDefault(3)); break;
 					case "load": Load(); break;
 					default: throw new FormatException("unknown command");
 				}

@@ -1,14 +1,12 @@
-// A stand-in for the Unity engine: no rendering, no physics. It holds only the members that the
-// scripts and the example call, and Player, a small frame loop in place of Unity's player.
+// Stand-in for the Unity engine (no rendering, no physics): the members that the scripts and the
+// example call, and Player, a frame loop in place of Unity's player.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine.UI {
-	public class Text { }
-}
+namespace UnityEngine.UI { public class Text { } }
 
 namespace UnityEngine {
 	public struct Vector3 {
@@ -28,7 +26,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float deltaTime, timeScale = 1;
+		public static float deltaTime = 0.02f, timeScale = 1;
 	}
 
 	public static class Application {
@@ -118,12 +116,10 @@ namespace UnityEngine {
 				}
 		}
 
-		public static void Frame(float real = 0.02f) {
+		public static void Frame() {
 			All("Start", true);
-			float scaled = real * Time.timeScale;
-			Time.deltaTime = 0.02f;
+			float scaled = 0.02f * Time.timeScale;
 			for (fixedTime += scaled; fixedTime >= 0.02f; fixedTime -= 0.02f) All("FixedUpdate");
-			Time.deltaTime = scaled;
 			All("Update");
 			time += scaled;
 			foreach (var t in timers.Where(t => t.due <= time + 1e-4).ToArray()) {

@@ -143,5 +143,18 @@ public class Controls : MonoBehaviour {
 		wheelRL.Rotate(0, 0, rearWheel2.rpm * -6 * Time.deltaTime);
 	}
 
+	void SteerRightUp () {
+		steer = 0;
+	}
+	void SteerLeftUp () {
+		steer = 0;
+	}
+	void ReverseUp () {
+		back = 0;
+	}
+	void AcceleratorUp () {
+		forward = 0;
+	}
+
 
 }

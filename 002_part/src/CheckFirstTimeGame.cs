@@ -21,6 +21,7 @@ public class CheckFirstTimeGame : MonoBehaviour {
             // Freezes physics and scaled time until timeScale is set nonzero again.
             Time.timeScale = 0;
         }       
+        visited = true;
     }
 	
 	// Update is called once per frame
