@@ -119,7 +119,7 @@ public class Controls : MonoBehaviour {
 
 		       //wheels turn at the same time
 
-		     wheelFL.localEulerAngles = wheelFL.localEulerAngles =
+		     wheelFL.localEulerAngles =
 		
 		    new Vector3(wheelFL.localEulerAngles.x,
 		                
@@ -127,7 +127,7 @@ public class Controls : MonoBehaviour {
 		                
 		    wheelFL.localEulerAngles.z);
 
-		    wheelFR.localEulerAngles = wheelFR.localEulerAngles =
+		    wheelFR.localEulerAngles =
 		                
 		    new Vector3(wheelFR.localEulerAngles.x,
 		                
