@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class BarControl : MonoBehaviour {
 	public GameObject BarFiller;
-	Vector3 temp;
 	// Use this for initialization
 	void Start () {
 	
